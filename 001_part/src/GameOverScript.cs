@@ -1,0 +1,99 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Loss screen: shows zero points but still adds fuel and distance to the saved totals, like a win.
+/// </summary>
+public class GameOverScript : MonoBehaviour {
+	public Text cashText;
+	public Text fuelText;
+	public Text distanceText;
+	public int[] levelFailPrice;
+
+
+	// Use this for initialization
+	void Start () {
+
+		AdMediator.showInterstitial ();
+
+		// Fails pay nothing; the array needs at least 10 slots or this loop throws.
+		for (int i = 0; i < 10; i++) {
+			levelFailPrice[i] = 0;
+		}
+
+		// Fuel before distance, because distance is computed from the updated FuelUsed total.
+		GetLevelFailPrice ();
+		GetFuelText ();
+		GetDistanceText ();
+	}
+
+	
+	void GetDistanceText()
+	{
+		int fuelQty = PlayerPrefs.GetInt ("FuelUsed");
+		// Distance is 20 Km per litre of the whole saved total, so it grows with every finished
+		// level.
+		int distanceGoverd = fuelQty * 20;
+		distanceText.text = distanceGoverd + " Km";
+		int totalDistance = PlayerPrefs.GetInt ("DistanceCoverd");
+		totalDistance += distanceGoverd;
+		PlayerPrefs.SetInt ("DistanceCoverd", totalDistance);
+	}
+
+	void GetFuelText()
+	{
+		int fuelQty = UnityEngine.Random.Range (1, 20);
+		int temp = fuelQty;
+		fuelText.text = fuelQty.ToString () + " Ltr";
+		int totalFuel = PlayerPrefs.GetInt ("FuelUsed");
+		totalFuel += temp;
+		PlayerPrefs.SetInt ("FuelUsed", totalFuel);
+
+
+	}
+
+	// Update is called once per frame
+	void Update () {
+
+	}
+
+	public void Home()
+	{
+		GameObject.Find ("buttonclick").audio.Play ();
+		Time.timeScale = 1f;
+		Application.LoadLevel ("MainMenu");
+	}
+
+	public void Restart()
+	{
+		GameObject.Find ("buttonclick").audio.Play ();
+		Time.timeScale = 1f;
+		// Reloads the current scene by index; timeScale is reset first, since a paused screen
+		// would otherwise carry over.
+		Application.LoadLevel (Application.loadedLevel);
+	}
+	void GetLevelFailPrice()
+	{
+		if (Application.loadedLevelName == "Level1") {
+			cashText.text = "XP " + levelFailPrice [0];
+		} else if (Application.loadedLevelName == "Level2") {
+			cashText.text = "XP " + levelFailPrice [1];
+		} else if (Application.loadedLevelName == "Level3") {
+			cashText.text = "XP " + levelFailPrice [2];
+		} else if (Application.loadedLevelName == "Level4") {
+			cashText.text = "XP " + levelFailPrice [3];
+		} else if (Application.loadedLevelName == "Level5") {
+			cashText.text = "XP " + levelFailPrice [4];
+		} else if (Application.loadedLevelName == "Level6") {
+			cashText.text = "XP " + levelFailPrice [5];
+		} else if (Application.loadedLevelName == "Level7") {
+			cashText.text = "XP " + levelFailPrice [6];
+		} else if (Application.loadedLevelName == "Level8") {
+			cashText.text = "XP " + levelFailPrice [7];
+		} else if (Application.loadedLevelName == "Level9") {
+			cashText.text = "XP " + levelFailPrice [8];
+		} else if (Application.loadedLevelName == "Level10") {
+			cashText.text = "XP " + levelFailPrice [9];
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Selects the simple or advanced colour correction setup.
+/// </summary>
+[Serializable]
+public enum ColorCorrectionMode
+{
+    Simple,
+    Advanced
+}

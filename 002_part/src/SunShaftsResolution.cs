@@ -1,0 +1,12 @@
+using System;
+
+/// <summary>
+/// Resolution level for the sun shafts effect.
+/// </summary>
+[Serializable]
+public enum SunShaftsResolution
+{
+    Low,
+    Normal,
+    High
+}

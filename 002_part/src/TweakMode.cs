@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Selects the simple or advanced tonemapping controls.
+/// </summary>
+[Serializable]
+public enum TweakMode
+{
+    Simple,
+    Advanced
+}
