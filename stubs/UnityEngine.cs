@@ -351,10 +351,12 @@ namespace UnityEngine
 		public Collider collider;
 		public Rigidbody rigidbody;
 
+		/// <summary>The rigidbody is the one the collider is attached to, on its object or a parent.</summary>
 		public Collision (Collider other)
 		{
 			collider = other;
-			rigidbody = other.gameObject.rigidbody;
+			for (Transform t = other.transform; t != null && rigidbody == null; t = t.parent)
+				rigidbody = t.gameObject.rigidbody;
 		}
 	}
 

@@ -6,9 +6,9 @@ using UnityEngine;
 /// </summary>
 public class ExcavatorHandlerScript : MonoBehaviour {
 
-	GameObject machineBase;
-	GameObject machineRope;
-	GameObject machineHook;
+	public GameObject machineBase;
+	public GameObject machineRope;
+	public GameObject machineHook;
 	float rotateAngle;
 	bool leftRotation;
 	bool rightRotation;

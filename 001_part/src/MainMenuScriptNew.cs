@@ -77,7 +77,8 @@ public class MainMenuScriptNew : MonoBehaviour {
 	}
 
 	public void ShowRoomButtonClicked(){
-
+		GameObject.Find("buttonclick").audio.Play();
+		Application.LoadLevel ("BusSelection");
 	}
 
 	public void DrivebuttonClicked()
