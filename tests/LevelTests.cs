@@ -304,8 +304,8 @@ public class LevelTests : GameTest
 		int fuel = int.Parse (win.fuelText.text.Replace (" Ltr", ""));
 		Assert.InRange (fuel, 1, 19);
 		Assert.Equal (10 + fuel, PlayerPrefs.GetInt ("FuelUsed"));
-		Assert.Equal ((10 + fuel) * 20 + " Km", win.distanceText.text);
-		Assert.Equal (100 + (10 + fuel) * 20, PlayerPrefs.GetInt ("DistanceCoverd"));
+		Assert.Equal (fuel * 20 + " Km", win.distanceText.text);
+		Assert.Equal (100 + fuel * 20, PlayerPrefs.GetInt ("DistanceCoverd"));
 		Assert.Equal (3, PlayerPrefs.GetInt ("totalLevels"));
 		Assert.Equal (0, Time.timeScale);
 
@@ -343,13 +343,15 @@ public class LevelTests : GameTest
 	[Fact]
 	public void GameOverScreenPaysNothingAndRestartsTheSameLevel ()
 	{
+		PlayerPrefs.SetInt ("FuelUsed", 10);
 		Load ("Level2");
 		Flow ().ShowGameOver ();
 		Host.Frame (0.02f);
 		GameOverScript over = Find<GameOverScript> ();
 		Assert.Equal ("XP 0", over.cashText.text);
-		int fuel = PlayerPrefs.GetInt ("FuelUsed");
+		int fuel = PlayerPrefs.GetInt ("FuelUsed") - 10;
 		Assert.Equal (fuel + " Ltr", over.fuelText.text);
+		Assert.Equal (fuel * 20 + " Km", over.distanceText.text);
 		Assert.Equal (fuel * 20, PlayerPrefs.GetInt ("DistanceCoverd"));
 		Assert.Equal (0, PlayerPrefs.GetInt ("UserCash"));
 		Assert.Equal (0, Time.timeScale);

@@ -10,6 +10,7 @@ public class GameCompleteScript : MonoBehaviour {
 	public Text fuelText;
 	public Text distanceText;
 	public int[] levelWinPrice;
+	int levelFuel;
 
 	// Use this for initialization
 	void Start () {
@@ -22,8 +23,7 @@ public class GameCompleteScript : MonoBehaviour {
 			levelWinPrice[i] = (i+1) * 1000;
 		}
 	
-		// Fuel must be recorded before distance, because distance reads the updated FuelUsed
-		// total.
+		// Fuel must be recorded before distance, because distance reads this level's fuel.
 		GetLevelWinPrice ();
 		GetFuelText ();
 		GetDistanceText ();
@@ -65,9 +65,8 @@ public class GameCompleteScript : MonoBehaviour {
 	
 	void GetDistanceText()
 	{
-		int fuelQty = PlayerPrefs.GetInt ("FuelUsed");
-		// Uses the running FuelUsed total, not this level's fuel: with 12 litres stored, 240 Km is
-		// shown and added.
+		int fuelQty = levelFuel;
+		// 20 Km per litre of this level's fuel: 12 litres show and add 240 Km.
 		int distanceGoverd = fuelQty * 20;
 		distanceText.text = distanceGoverd + " Km";
 		int totalDistance = PlayerPrefs.GetInt ("DistanceCoverd");
@@ -81,6 +80,7 @@ public class GameCompleteScript : MonoBehaviour {
 		// exclusive.
 		int fuelQty = UnityEngine.Random.Range (1, 20);
 		int temp = fuelQty;
+		levelFuel = fuelQty;
 		fuelText.text = fuelQty.ToString () + " Ltr";
 		int totalFuel = PlayerPrefs.GetInt ("FuelUsed");
 		totalFuel += temp;

@@ -9,6 +9,7 @@ public class GameOverScript : MonoBehaviour {
 	public Text fuelText;
 	public Text distanceText;
 	public int[] levelFailPrice;
+	int levelFuel;
 
 
 	// Use this for initialization
@@ -21,7 +22,7 @@ public class GameOverScript : MonoBehaviour {
 			levelFailPrice[i] = 0;
 		}
 
-		// Fuel before distance, because distance is computed from the updated FuelUsed total.
+		// Fuel before distance, because distance is computed from this level's fuel.
 		GetLevelFailPrice ();
 		GetFuelText ();
 		GetDistanceText ();
@@ -30,9 +31,8 @@ public class GameOverScript : MonoBehaviour {
 	
 	void GetDistanceText()
 	{
-		int fuelQty = PlayerPrefs.GetInt ("FuelUsed");
-		// Distance is 20 Km per litre of the whole saved total, so it grows with every finished
-		// level.
+		int fuelQty = levelFuel;
+		// Distance is 20 Km per litre of this level's fuel.
 		int distanceGoverd = fuelQty * 20;
 		distanceText.text = distanceGoverd + " Km";
 		int totalDistance = PlayerPrefs.GetInt ("DistanceCoverd");
@@ -44,6 +44,7 @@ public class GameOverScript : MonoBehaviour {
 	{
 		int fuelQty = UnityEngine.Random.Range (1, 20);
 		int temp = fuelQty;
+		levelFuel = fuelQty;
 		fuelText.text = fuelQty.ToString () + " Ltr";
 		int totalFuel = PlayerPrefs.GetInt ("FuelUsed");
 		totalFuel += temp;

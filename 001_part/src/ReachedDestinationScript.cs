@@ -124,6 +124,6 @@ public class ReachedDestinationScript:MonoBehaviour
 		Bus.GetComponent<Rigidbody>().isKinematic = false;
 		ParkingCamera.SetActive (false);
 		MainCamera.SetActive (true);
-		this.transform.tag = string.Empty;
+		this.transform.tag = "Untagged";
 	}
 }
