@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class on_off_rotate : MonoBehaviour
 {
-    public on_off_rotate()
-    {
-    }
-
     public virtual void Update()
     {
     }
@@ -17,11 +13,6 @@ public class on_off_rotate : MonoBehaviour
     /// </summary>
     public virtual void EngineStartButtonClicked()
     {
-        ((Behaviour) ((moverscript) GetComponent(typeof(moverscript)))).enabled = !((Behaviour)
-            ((moverscript) GetComponent(typeof(moverscript)))).enabled;
-    }
-
-    public virtual void Main()
-    {
+        GetComponent<moverscript>().enabled = !GetComponent<moverscript>().enabled;
     }
 }

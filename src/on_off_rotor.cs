@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class on_off_rotor : MonoBehaviour
 {
-    public on_off_rotor()
-    {
-    }
-
     public virtual void Update()
     {
     }
@@ -18,8 +14,7 @@ public class on_off_rotor : MonoBehaviour
     /// </summary>
     public virtual void EngineStartButtonClicked()
     {
-        ((Behaviour) ((rotor) GetComponent(typeof(rotor)))).enabled = !((Behaviour)
-            ((rotor) GetComponent(typeof(rotor)))).enabled;
+        GetComponent<rotor>().enabled = !GetComponent<rotor>().enabled;
         if (audio.mute)
         {
             audio.mute = false;
@@ -28,9 +23,5 @@ public class on_off_rotor : MonoBehaviour
         {
             audio.mute = true;
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

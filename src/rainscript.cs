@@ -47,8 +47,4 @@ public class rainscript : MonoBehaviour
         // Assigning the shorter array removes the burst particles from the emitter.
         particleEmitter.particles = newParticles;
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -44,8 +44,4 @@ public class rotor : MonoBehaviour
         // Pitch rises with absolute speed: at 20 it is 0.5 + 1.6 = 2.1, at 0 it is 0.5.
         audio.pitch = 0.5f + (Mathf.Abs(turn)*0.08f);
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -177,11 +177,6 @@ namespace UnityEngine
 			return gameObject.GetComponent<T> ();
 		}
 
-		public Component GetComponent (Type type)
-		{
-			return gameObject.GetComponent (type);
-		}
-
 		internal virtual Component CopyTo (GameObject owner)
 		{
 			Component c = (Component)MemberwiseClone ();
