@@ -65,12 +65,11 @@ public class GameCompleteScript : MonoBehaviour {
 	
 	void GetDistanceText()
 	{
-		int fuelQty = levelFuel;
 		// 20 Km per litre of this level's fuel: 12 litres show and add 240 Km.
-		int distanceGoverd = fuelQty * 20;
-		distanceText.text = distanceGoverd + " Km";
+		int distanceCovered = levelFuel * 20;
+		distanceText.text = distanceCovered + " Km";
 		int totalDistance = PlayerPrefs.GetInt ("DistanceCoverd");
-		totalDistance += distanceGoverd;
+		totalDistance += distanceCovered;
 		PlayerPrefs.SetInt ("DistanceCoverd", totalDistance);
 	}
 	
@@ -79,11 +78,10 @@ public class GameCompleteScript : MonoBehaviour {
 		// Fuel for the level is random, 1 to 19 litres, because Random.Range's int upper bound is
 		// exclusive.
 		int fuelQty = UnityEngine.Random.Range (1, 20);
-		int temp = fuelQty;
 		levelFuel = fuelQty;
 		fuelText.text = fuelQty.ToString () + " Ltr";
 		int totalFuel = PlayerPrefs.GetInt ("FuelUsed");
-		totalFuel += temp;
+		totalFuel += fuelQty;
 		PlayerPrefs.SetInt ("FuelUsed", totalFuel);
 	}
 	

@@ -31,23 +31,21 @@ public class GameOverScript : MonoBehaviour {
 	
 	void GetDistanceText()
 	{
-		int fuelQty = levelFuel;
 		// Distance is 20 Km per litre of this level's fuel.
-		int distanceGoverd = fuelQty * 20;
-		distanceText.text = distanceGoverd + " Km";
+		int distanceCovered = levelFuel * 20;
+		distanceText.text = distanceCovered + " Km";
 		int totalDistance = PlayerPrefs.GetInt ("DistanceCoverd");
-		totalDistance += distanceGoverd;
+		totalDistance += distanceCovered;
 		PlayerPrefs.SetInt ("DistanceCoverd", totalDistance);
 	}
 
 	void GetFuelText()
 	{
 		int fuelQty = UnityEngine.Random.Range (1, 20);
-		int temp = fuelQty;
 		levelFuel = fuelQty;
 		fuelText.text = fuelQty.ToString () + " Ltr";
 		int totalFuel = PlayerPrefs.GetInt ("FuelUsed");
-		totalFuel += temp;
+		totalFuel += fuelQty;
 		PlayerPrefs.SetInt ("FuelUsed", totalFuel);
 
 
