@@ -9,7 +9,7 @@ using System.Collections.Generic;
 public class TextAnimation : MonoBehaviour
 {
 	public string objectiveText;
-	string arr;
+	string typedText;
 	
 	// Use this for initialization
 	void Start ()
@@ -26,8 +26,8 @@ public class TextAnimation : MonoBehaviour
 		// Adds one character every 0.1 seconds, so a 20-character text takes 2 seconds.
 		// WaitForSeconds uses scaled time, so typing stops while paused.
 		for(int i=0;i<objectiveText.Length;i++){
-			arr=arr+objectiveText[i];
-			GetComponent<Text> ().text = arr;
+			typedText=typedText+objectiveText[i];
+			GetComponent<Text> ().text = typedText;
 			yield return new WaitForSeconds(0.1f);
 		}
 		
