@@ -127,8 +127,8 @@ public class GarbageControlsScript : MonoBehaviour {
 	void EnableTruckControls()
 	{
 		GarbageControls.SetActive (false);
-		foreach (GameObject temp in TruckControls) {
-			temp.SetActive(true);
+		foreach (GameObject control in TruckControls) {
+			control.SetActive(true);
 		}
 		
 		// Defaults to type 1. Indexes 2 to 4 assume TruckControls has at least five entries in a
@@ -149,8 +149,8 @@ public class GarbageControlsScript : MonoBehaviour {
 	 void EnableGarbageControls()
 	{
 		GarbageControls.SetActive (true);
-		foreach (GameObject temp in TruckControls) {
-			temp.SetActive(false);
+		foreach (GameObject control in TruckControls) {
+			control.SetActive(false);
 		}
 	}
 	
